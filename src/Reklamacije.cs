@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
@@ -12,14 +13,16 @@ using iTextSharp.text.pdf;
 
 namespace BrareRex {
     public partial class Reklamacije : Form {
+        // The SQL Server's address comes from App.config (appSettings "Server").
+        static string Server = ConfigurationManager.AppSettings["Server"];
         DataTable reklamacije = new DataTable();
         SqlConnection kon = new SqlConnection("user id=sa;" +
-             "password=PASSWORD_PLACEHOLDER;server=192.168.0.11;" +
+             "password=PASSWORD_PLACEHOLDER;server=" + Server + ";" +
              "Trusted_Connection=no;" +
              "database=BAZA; " +
              "connection timeout=10;");
         SqlConnection konb = new SqlConnection("user id=sa;" +
-             "password=PASSWORD_PLACEHOLDER;server=192.168.0.11;" +
+             "password=PASSWORD_PLACEHOLDER;server=" + Server + ";" +
              "Trusted_Connection=no;" +
              "database=BONOVI; " +
              "connection timeout=10;");
@@ -121,7 +124,7 @@ namespace BrareRex {
                 // warning instead of waiting on the SQL timeout. Send blocks the UI thread until
                 // it returns.
                 Ping myPing = new Ping();
-                String host = "192.168.0.11";
+                String host = Server;
                 PingReply reply = myPing.Send(host);
                 if (reply.Status == IPStatus.Success) {
                     this.Osvjezi();
@@ -212,7 +215,7 @@ namespace BrareRex {
             if (this.tbOpisReklamacije.Text != "" && this.tbRacun.Text.Length >= 9) {
                 try {
                     Ping myPing = new Ping();
-                    String host = "192.168.0.11";
+                    String host = Server;
                     PingReply reply = myPing.Send(host);
                     if (reply.Status == IPStatus.Success) {
                         // CM and RB of the current row, together with BrojPoduzeca fixed at 1,
@@ -497,7 +500,7 @@ namespace BrareRex {
                 DialogResult dr = MessageBox.Show("Želite li printati reklamacijski list broj: " + this.dgvSpisak.CurrentRow.Cells[0].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[1].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[6].Value.ToString() + "?", "Pitanje?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dr == DialogResult.Yes) {
                     Ping myPing = new Ping();
-                    String host = "192.168.0.11";
+                    String host = Server;
                     PingReply reply = myPing.Send(host);
                     if (reply.Status == IPStatus.Success) {
                         this.Printaj();
