@@ -1,7 +1,9 @@
 #!/usr/bin/env bash
-# Builds the program and starts it: ./start.sh OPERATER
+# Builds the program, starts the SQL Server stand-in with its databases in data/, and starts the
+# program: ./start.sh OPERATER
 set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
+. stubs/server.sh data
 dotnet build src/BrareRex.csproj
 mono src/bin/Debug/net48/BrareRex.exe "$@"
