@@ -3,7 +3,6 @@
 # program: ./start.sh OPERATER
 set -euo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
-. stubs/server.sh data
+. stubs/env.sh data
 dotnet build src/BrareRex.csproj
 mono src/bin/Debug/net48/BrareRex.exe "$@"

@@ -293,7 +293,8 @@ namespace BrareRex {
             // The file is created in the current working directory and FileMode.Create overwrites
             // the previous sheet on every print. If the old file is still held open by a viewer,
             // this throws before any try block runs.
-            PdfWriter writer = PdfWriter.GetInstance(doc, new FileStream(".\\" + putanja, FileMode.Create));
+            FileStream izlaz = new FileStream(".\\" + putanja, FileMode.Create);
+            PdfWriter writer = PdfWriter.GetInstance(doc, izlaz);
             iTextSharp.text.Font fontn = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 20);
             iTextSharp.text.Font fontb = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 20);
             iTextSharp.text.Font fontn1 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 18);
@@ -460,6 +461,8 @@ namespace BrareRex {
                 // The document must be closed before the numbering pass below, because the file is
                 // complete and the page count is known only after Close.
                 doc.Close();
+                // The PdfWriter leaves the stream it was handed open, so the file is released here.
+                izlaz.Close();
                 #endregion
             } catch (Exception rezultat) {
                 MessageBox.Show("Greška u generisanju tabelarnog dijela PDF datoteke:" + Environment.NewLine + rezultat.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -491,8 +494,13 @@ namespace BrareRex {
             }
 
             // The PDF opens with the shell's default handler. This line runs even if an earlier
-            // step failed and only showed a message.
-            System.Diagnostics.Process.Start(".\\" + putanja);
+            // step failed and only showed a message. Mono's shell execute does not hand a document
+            // to the desktop, so there xdg-open is called by name.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) {
+                System.Diagnostics.Process.Start("xdg-open", putanja);
+            } else {
+                System.Diagnostics.Process.Start(".\\" + putanja);
+            }
         }
         private void btnPrintajList_Click(object sender, EventArgs e) {
             // Nothing happens without exactly one selected row. Focus just returns to the filter.

@@ -61,17 +61,18 @@ namespace BrareRex.Tests {
         }
 
         /// <summary>
-        /// Runs the action and answers the first message box it shows. Returns that box's text, or
-        /// null when none was shown.
+        /// Runs the action and answers each message box it shows. Returns their texts, one a line,
+        /// or null when none was shown.
         /// </summary>
         public static string Poruka(Action akcija, DialogResult odgovor = DialogResult.OK) {
             string tekst = null;
+            Form odgovorena = null;
             Timer tajmer = new Timer { Interval = 50 };
             tajmer.Tick += (s, e) => {
                 Form kutija = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
-                if (kutija != null) {
-                    tajmer.Stop();
-                    tekst = (string)kutija.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kutija);
+                if (kutija != null && kutija != odgovorena) {
+                    odgovorena = kutija;
+                    tekst = (tekst == null ? "" : tekst + "\n") + kutija.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(kutija);
                     kutija.DialogResult = odgovor;
                 }
             };

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -150,6 +151,48 @@ namespace BrareRex.Tests {
                 Assert.True(this.K<DataGridView>("dgvSpisak").Enabled);
             }
             Assert.Equal(DBNull.Value, this.Red(345)["Riješeno"]);
+        }
+
+        [Fact]
+        public void PrintajListWritesTheNumberedSheetWithTheDischargeBlockOnlyWhenDischargedAndOpensIt() {
+            Pomoc.Sql("BAZA", "DELETE FROM KOMITENT");
+            Pomoc.Sql("BAZA", "INSERT INTO KOMITENT (SifKomit, ImeKomit1) VALUES (@p0, @p1)", 12, "Komercijala Centar");
+            Pomoc.Sql("BAZA", "INSERT INTO KOMITENT (SifKomit, ImeKomit1) VALUES (@p0, @p1)", 14, "Komercijala Sjever");
+            string pdf = Path.Combine(Environment.CurrentDirectory, "ReklamacijskiList.pdf");
+            string otvoreno = Environment.GetEnvironmentVariable("PREGLED_PDF");
+            File.Delete(pdf);
+            File.WriteAllText(otvoreno, "");
+            Pomoc.Osvjezi(this.forma, "", "Marija Ivić");
+            Action printaj = () => this.K<Button>("btnPrintajList").PerformClick();
+
+            Assert.Equal("Želite li printati reklamacijski list broj: 14-1-000123458?", Pomoc.Poruka(printaj, DialogResult.No));
+            Assert.False(File.Exists(pdf));
+
+            Assert.Equal("Želite li printati reklamacijski list broj: 14-1-000123458?", Pomoc.Poruka(printaj, DialogResult.Yes));
+            string tekst = Tekst(pdf);
+            foreach (string dio in new[] { "Predato u: Komercijala Sjever", "Reklamacijski list br: 14-1-000123458 uz CM račun br: 000123458",
+                "BC000123458", "Usisivač", "Operater: Tester", "Kupac: Marija Ivić", "Zaprimio reklamaciju: Ana", "Reklamaciju razdužio: Ivo", "Strana 1" }) {
+                Assert.Contains(dio, tekst);
+            }
+            for (int i = 0; i < 100 && File.ReadAllText(otvoreno) == ""; i++) {
+                System.Threading.Thread.Sleep(100);
+            }
+            Assert.Equal("ReklamacijskiList.pdf", File.ReadAllText(otvoreno).Trim());
+
+            Pomoc.Osvjezi(this.forma, "", "Marko Marković");
+            Assert.Equal("Želite li printati reklamacijski list broj: 12-345-000123456?", Pomoc.Poruka(printaj, DialogResult.Yes));
+            tekst = Tekst(pdf);
+            Assert.Contains("Predato u: Komercijala Centar", tekst);
+            Assert.Contains("Strana 1", tekst);
+            Assert.DoesNotContain("Reklamaciju razdužio", tekst);
+        }
+
+        static string Tekst(string pdf) {
+            using (Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "\"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true })) {
+                string tekst = pdftotext.StandardOutput.ReadToEnd();
+                pdftotext.WaitForExit();
+                return tekst;
+            }
         }
     }
 }
