@@ -53,8 +53,6 @@ namespace BrareRex.Stubs {
                             Send(stream, LoginAnswer(database, version));
                         } else if (type == 0x01 || type == 0x03) {
                             Send(stream, Execute(db, message, type == 0x03));
-                        } else if (type == 0x06) {
-                            Send(stream, Done(0x20, 0));
                         }
                     }
                 }
@@ -220,24 +218,11 @@ namespace BrareRex.Stubs {
                 p += 1 + m[p] * 2 + 1;
                 byte type = m[p++];
                 object value;
-                if (type == 0xE7 || type == 0xEF) {
-                    bool plp = BitConverter.ToUInt16(m, p) == 0xFFFF;
+                if (type == 0xE7 && BitConverter.ToUInt16(m, p) != 0xFFFF) {
                     p += 2 + 5;
-                    if (plp) {
-                        var text = new MemoryStream();
-                        bool isNull = BitConverter.ToUInt64(m, p) == ulong.MaxValue;
-                        p += 8;
-                        for (int n; !isNull && (n = BitConverter.ToInt32(m, p)) != 0; p += n) {
-                            p += 4;
-                            text.Write(m, p, n);
-                        }
-                        p += isNull ? 0 : 4;
-                        value = isNull ? (object)DBNull.Value : Encoding.Unicode.GetString(text.ToArray());
-                    } else {
-                        int n = BitConverter.ToUInt16(m, p);
-                        value = n == 0xFFFF ? (object)DBNull.Value : Encoding.Unicode.GetString(m, p + 2, n);
-                        p += 2 + (n == 0xFFFF ? 0 : n);
-                    }
+                    int n = BitConverter.ToUInt16(m, p);
+                    value = n == 0xFFFF ? (object)DBNull.Value : Encoding.Unicode.GetString(m, p + 2, n);
+                    p += 2 + (n == 0xFFFF ? 0 : n);
                 } else if (type == 0x26 || type == 0x6F) {
                     int n = m[p + 1];
                     p += 2;
@@ -246,7 +231,7 @@ namespace BrareRex.Stubs {
                     } else if (type == 0x6F) {
                         value = new DateTime(1900, 1, 1).AddDays(BitConverter.ToInt32(m, p)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(m, p + 4) / 0.3)).ToString(DateFormat, CultureInfo.InvariantCulture);
                     } else {
-                        value = n == 8 ? BitConverter.ToInt64(m, p) : n == 4 ? BitConverter.ToInt32(m, p) : n == 2 ? BitConverter.ToInt16(m, p) : (long)m[p];
+                        value = n == 8 ? BitConverter.ToInt64(m, p) : BitConverter.ToInt32(m, p);
                     }
                     p += n;
                 } else {
@@ -259,7 +244,7 @@ namespace BrareRex.Stubs {
 
         // ---- T-SQL ----
 
-        static readonly Regex Token = new Regex(@"N?'(?:[^']|'')*'|\[[^\]]*\]|\d+(?:\.\d+)?|[@#\w]+|<=|>=|<>|!=|\S");
+        static readonly Regex Token = new Regex(@"'(?:[^']|'')*'|\[[^\]]*\]|\d+(?:\.\d+)?|[@#\w]+|<=|>=|<>|!=|\S");
         static readonly string[] StatementStart = { "declare", "set", "select", "insert", "update", "delete" };
 
         static List<string> Tokens(string sql) {
@@ -315,10 +300,10 @@ namespace BrareRex.Stubs {
             return command;
         }
 
-        // ISNULL becomes IFNULL, "(MAX)" is dropped from type names, N'' loses its N, and "+"
-        // next to a string literal or a string parameter joins strings.
+        // ISNULL becomes IFNULL, "(MAX)" is dropped from type names, and "+" next to a string
+        // literal or a string parameter joins strings.
         static string Translate(List<string> tokens, Dictionary<string, object> parameters) {
-            Func<int, bool> text = k => k >= 0 && k < tokens.Count && (tokens[k].StartsWith("'") || tokens[k].StartsWith("N'")
+            Func<int, bool> text = k => k >= 0 && k < tokens.Count && (tokens[k].StartsWith("'")
                 || parameters != null && parameters.TryGetValue(tokens[k], out object value) && value is string);
             var sql = new StringBuilder();
             for (int k = 0; k < tokens.Count; k++) {
@@ -328,8 +313,6 @@ namespace BrareRex.Stubs {
                 } else if (token == "(" && Is(tokens, k + 1, "MAX") && Is(tokens, k + 2, ")")) {
                     k += 2;
                     continue;
-                } else if (token.StartsWith("N'")) {
-                    token = token.Substring(1);
                 } else if (token == "+" && (text(k - 1) || text(k + 1))) {
                     token = "||";
                 }
@@ -350,7 +333,7 @@ namespace BrareRex.Stubs {
                 rows.Add(row);
             }
             // The TDS type of a column: its declared type, else that of its first value. 'd' is
-            // datetime, 'b' bigint, 'i' int, 'f' float and 'n' nvarchar(4000).
+            // datetime, 'b' bigint, 'i' int and 'n' nvarchar(4000).
             char[] types = new char[count];
             for (int c = 0; c < count; c++) {
                 object first = rows.Select(row => row[c]).FirstOrDefault(value => !(value is DBNull));
@@ -358,7 +341,6 @@ namespace BrareRex.Stubs {
                     : declared[c] == "bigint" ? 'b'
                     : declared[c] == "int" ? 'i'
                     : first is long ? ((long)first == (int)(long)first ? 'i' : 'b')
-                    : first is double ? 'f'
                     : 'n';
             }
             w.Write((byte)0x81);
@@ -371,7 +353,7 @@ namespace BrareRex.Stubs {
                     w.Write((ushort)8000);
                     w.Write(collation);
                 } else {
-                    w.Write(types[c] == 'd' ? (byte)0x6F : types[c] == 'f' ? (byte)0x6D : (byte)0x26);
+                    w.Write(types[c] == 'd' ? (byte)0x6F : (byte)0x26);
                     w.Write(types[c] == 'i' ? (byte)4 : (byte)8);
                 }
                 w.Write(BVarchar(reader.GetName(c)));
@@ -396,7 +378,7 @@ namespace BrareRex.Stubs {
                         w.Write(Convert.ToInt32(value));
                     } else {
                         w.Write((byte)8);
-                        w.Write(types[c] == 'f' ? BitConverter.DoubleToInt64Bits(Convert.ToDouble(value)) : Convert.ToInt64(value));
+                        w.Write(Convert.ToInt64(value));
                     }
                 }
             }
