@@ -172,17 +172,17 @@ namespace BrareRex.Stubs {
         static byte[] Execute(SqliteConnection db, byte[] message, bool rpc) {
             var parameters = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
             int offset = BitConverter.ToInt32(message, 0);  // ALL_HEADERS
-            string sql;
-            if (rpc) {
-                List<KeyValuePair<string, object>> values = ReadRpc(message, offset);
-                sql = (string)values[0].Value;
-                foreach (var value in values.Skip(2)) {
-                    parameters[value.Key] = value.Value;
-                }
-            } else {
-                sql = Utf16(message, offset, (message.Length - offset) / 2);
-            }
             try {
+                string sql;
+                if (rpc) {
+                    List<KeyValuePair<string, object>> values = ReadRpc(message, offset);
+                    sql = (string)values[0].Value;
+                    foreach (var value in values.Skip(2)) {
+                        parameters[value.Key] = value.Value;
+                    }
+                } else {
+                    sql = Utf16(message, offset, (message.Length - offset) / 2);
+                }
                 lock (sync) {
                     return Run(db, Tokens(sql), parameters);
                 }
