@@ -47,7 +47,7 @@ namespace BrareRex {
             // here shifts every Cells[n] in this form and in Printaj. ISNULL maps missing dates to
             // "ne" and missing operators to "-", and the other code tests for those strings. With
             // an empty filter, LIKE '%' matches every row whose Kupac is not NULL.
-            string OsvjeziComanda = "SELECT CM, RB, Kupac, Telefon, BarCode, NazivMat, Račun, Opis, FORMAT(Reklamirano, 'dd-MM-yyyy hh:mm:ss') AS Reklamirano, Operater, ISNULL(CAST(FORMAT(Riješeno, 'dd-MM-yyyy hh:mm:ss') AS nvarchar(MAX)), 'ne') AS Riješeno, ISNULL(Riješio, '-') AS Riješio, ISNULL(Napomena, '') AS Napomena, ISNULL(CAST(FORMAT(Razduženo, 'dd-MM-yyyy hh:mm:ss') AS nvarchar(MAX)), 'ne') AS Razduženo, ISNULL(Razdužio, '-') AS Razdužio FROM Reklamacije where Kupac like @Kupac + '%'";
+            string OsvjeziComanda = "SELECT CM, RB, Kupac, Telefon, BarCode, NazivMat, Račun, Opis, FORMAT(Reklamirano, 'dd-MM-yyyy HH:mm:ss') AS Reklamirano, Operater, ISNULL(CAST(FORMAT(Riješeno, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Riješeno, ISNULL(Riješio, '-') AS Riješio, ISNULL(Napomena, '') AS Napomena, ISNULL(CAST(FORMAT(Razduženo, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Razduženo, ISNULL(Razdužio, '-') AS Razdužio FROM Reklamacije where Kupac like @Kupac + '%'";
             SqlCommand dohvatipodatke = new SqlCommand(OsvjeziComanda, konb);
             dohvatipodatke.Parameters.AddWithValue("@Kupac", this.tbFilterImeKupca.Text);
             try {
@@ -250,6 +250,7 @@ namespace BrareRex {
                         this.btnSnimi.Focus();
                     }
                 } catch (Exception rezultat) {
+                    this.konb.Close();
                     MessageBox.Show("Desila se greška!" + Environment.NewLine + "Greška: " + Environment.NewLine + rezultat + Environment.NewLine + "Molimo pokušajte opet!", "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     this.btnSnimi.Focus();
                 }
@@ -271,6 +272,7 @@ namespace BrareRex {
                 ImeKomercijale = (string)(NazivOrgJedinice.ExecuteScalar());
                 this.kon.Close();
             } catch (Exception rezultat) {
+                this.kon.Close();
                 MessageBox.Show("Greška: " + rezultat, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -355,7 +357,7 @@ namespace BrareRex {
             // This query returns exactly six columns, and that count must match the six widths
             // given to SetWidths below. Otherwise SetWidths throws. SRB is the constant 1 because
             // each sheet covers a single complaint.
-            SqlCommand tabelaPRVADohvatanje = new SqlCommand("declare @BP int set @BP = 1 declare @RB int set @RB = " + this.dgvSpisak.CurrentRow.Cells[1].Value.ToString() + " declare @CM int set @CM = " + this.dgvSpisak.CurrentRow.Cells[0].Value.ToString() + " SELECT 1 as SRB, BarCode, NazivMat AS[Naziv artikla], FORMAT(Reklamirano, 'dd-MM-yyyy hh:mm:ss') AS Reklamirano, ISNULL(CAST(FORMAT(Riješeno, 'dd-MM-yyyy hh:mm:ss') AS nvarchar(MAX)), 'ne') AS Riješeno, ISNULL(CAST(FORMAT(Razduženo, 'dd-MM-yyyy hh:mm:ss') AS nvarchar(MAX)), 'ne') AS Razduženo FROM Reklamacije where BrojPoduzeca = @BP AND CM = @CM AND RB = @RB", konb);
+            SqlCommand tabelaPRVADohvatanje = new SqlCommand("declare @BP int set @BP = 1 declare @RB int set @RB = " + this.dgvSpisak.CurrentRow.Cells[1].Value.ToString() + " declare @CM int set @CM = " + this.dgvSpisak.CurrentRow.Cells[0].Value.ToString() + " SELECT 1 as SRB, BarCode, NazivMat AS[Naziv artikla], FORMAT(Reklamirano, 'dd-MM-yyyy HH:mm:ss') AS Reklamirano, ISNULL(CAST(FORMAT(Riješeno, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Riješeno, ISNULL(CAST(FORMAT(Razduženo, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Razduženo FROM Reklamacije where BrojPoduzeca = @BP AND CM = @CM AND RB = @RB", konb);
             SqlDataAdapter tttttttttttestadapter = new SqlDataAdapter(tabelaPRVADohvatanje);
             DataTable tabelaPRVA = new DataTable();
             try {
@@ -461,10 +463,12 @@ namespace BrareRex {
                 // The document must be closed before the numbering pass below, because the file is
                 // complete and the page count is known only after Close.
                 doc.Close();
-                // The PdfWriter leaves the stream it was handed open, so the file is released here.
+                // The PdfWriter leaves the stream it was handed open, so the file is released here,
+                // and in the catch below when a step fails before Close.
                 izlaz.Close();
                 #endregion
             } catch (Exception rezultat) {
+                izlaz.Close();
                 MessageBox.Show("Greška u generisanju tabelarnog dijela PDF datoteke:" + Environment.NewLine + rezultat.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 

@@ -50,7 +50,7 @@ namespace BrareRex.Tests {
             Assert.Equal(new object[] { 12, 345L, "000123456", "01-03-2026 09:30:00", "ne", "-", "", "ne", "-" },
                 new[] { 0, 1, 6, 8, 10, 11, 12, 13, 14 }.Select(i => marko.Cells[i].Value));
             DataGridViewRow marija = spisak.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[2].Value.ToString() == "Marija Ivić");
-            Assert.Equal(new object[] { "03-03-2026 11:00:00", "Iva", "05-03-2026 03:45:00", "Ivo" },
+            Assert.Equal(new object[] { "03-03-2026 11:00:00", "Iva", "05-03-2026 15:45:00", "Ivo" },
                 new[] { 10, 11, 13, 14 }.Select(i => marija.Cells[i].Value));
         }
 
@@ -94,6 +94,9 @@ namespace BrareRex.Tests {
             Pomoc.Osvjezi(this.forma, "Mar", "Marko Marković");
             this.K<Button>("btnIzmijeni").PerformClick();
             this.K<TextBox>("tbOpisReklamacije").Text = "Zamijenjen novim";
+            Pomoc.Sql("BONOVI", "CREATE TRIGGER Odbij BEFORE UPDATE ON Reklamacije BEGIN SELECT RAISE(ABORT, 'Isteklo vrijeme'); END");
+            Assert.StartsWith("Desila se greška!", Pomoc.Poruka(() => this.K<Button>("btnSnimi").PerformClick()));
+            Pomoc.Sql("BONOVI", "DROP TRIGGER Odbij");
             DateTime prije = DateTime.Now.AddSeconds(-1);
 
             Assert.Null(Pomoc.Poruka(() => this.K<Button>("btnSnimi").PerformClick()));
@@ -158,6 +161,7 @@ namespace BrareRex.Tests {
             Pomoc.Sql("BAZA", "DELETE FROM KOMITENT");
             Pomoc.Sql("BAZA", "INSERT INTO KOMITENT (SifKomit, ImeKomit1) VALUES (@p0, @p1)", 12, "Komercijala Centar");
             Pomoc.Sql("BAZA", "INSERT INTO KOMITENT (SifKomit, ImeKomit1) VALUES (@p0, @p1)", 14, "Komercijala Sjever");
+            Pomoc.Sql("BAZA", "INSERT INTO KOMITENT (SifKomit, ImeKomit1) VALUES (@p0, @p1)", 16, null);
             string pdf = Path.Combine(Environment.CurrentDirectory, "ReklamacijskiList.pdf");
             string otvoreno = Environment.GetEnvironmentVariable("PREGLED_PDF");
             File.Delete(pdf);
@@ -171,15 +175,21 @@ namespace BrareRex.Tests {
             Assert.Equal("Želite li printati reklamacijski list broj: 14-1-000123458?", Pomoc.Poruka(printaj, DialogResult.Yes));
             string tekst = Tekst(pdf);
             foreach (string dio in new[] { "Predato u: Komercijala Sjever", "Reklamacijski list br: 14-1-000123458 uz CM račun br: 000123458",
-                "BC000123458", "Usisivač", "Operater: Tester", "Kupac: Marija Ivić", "Zaprimio reklamaciju: Ana", "Reklamaciju razdužio: Ivo", "Strana 1" }) {
+                "BC000123458", "Usisivač", "Operater: Tester", "Kupac: Marija Ivić", "Zaprimio reklamaciju: Ana", "Reklamaciju razdužio: Ivo", "05-03-2026 15:45:00", "Strana 1" }) {
                 Assert.Contains(dio, tekst);
             }
+            Assert.DoesNotContain("03:45", tekst);
             for (int i = 0; i < 100 && File.ReadAllText(otvoreno) == ""; i++) {
                 System.Threading.Thread.Sleep(100);
             }
             Assert.Equal("ReklamacijskiList.pdf", File.ReadAllText(otvoreno).Trim());
 
+            Pomoc.Osvjezi(this.forma, "", "Ivan Horvat");
+            Assert.StartsWith("Želite li printati reklamacijski list broj: 16-3-000123459?\nGreška: ", Pomoc.Poruka(printaj, DialogResult.Yes));
             Pomoc.Osvjezi(this.forma, "", "Marko Marković");
+            Pomoc.Sql("BONOVI", "ALTER TABLE Reklamacije RENAME TO Stare");
+            Assert.Contains("Greška SQL pri Generiranju stavki za tabelu:", Pomoc.Poruka(printaj, DialogResult.Yes));
+            Pomoc.Sql("BONOVI", "ALTER TABLE Stare RENAME TO Reklamacije");
             Assert.Equal("Želite li printati reklamacijski list broj: 12-345-000123456?", Pomoc.Poruka(printaj, DialogResult.Yes));
             tekst = Tekst(pdf);
             Assert.Contains("Predato u: Komercijala Centar", tekst);
