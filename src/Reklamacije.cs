@@ -463,13 +463,13 @@ namespace BrareRex {
                 // The document must be closed before the numbering pass below, because the file is
                 // complete and the page count is known only after Close.
                 doc.Close();
-                // The PdfWriter leaves the stream it was handed open, so the file is released here,
-                // and in the catch below when a step fails before Close.
-                izlaz.Close();
                 #endregion
             } catch (Exception rezultat) {
-                izlaz.Close();
                 MessageBox.Show("Greška u generisanju tabelarnog dijela PDF datoteke:" + Environment.NewLine + rezultat.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            } finally {
+                // The PdfWriter leaves the stream it was handed open, so the file is released here,
+                // also when a step above fails before doc.Close().
+                izlaz.Close();
             }
 
             try {
