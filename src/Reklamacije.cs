@@ -47,8 +47,8 @@ namespace BrareRex {
             // here shifts every Cells[n] in this form and in Printaj. ISNULL maps missing dates to
             // "ne" and missing operators to "-", and the other code tests for those strings. With
             // an empty filter, LIKE '%' matches every row whose Kupac is not NULL.
-            string OsvjeziComanda = "SELECT CM, RB, Kupac, Telefon, BarCode, NazivMat, Račun, Opis, FORMAT(Reklamirano, 'dd-MM-yyyy HH:mm:ss') AS Reklamirano, Operater, ISNULL(CAST(FORMAT(Riješeno, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Riješeno, ISNULL(Riješio, '-') AS Riješio, ISNULL(Napomena, '') AS Napomena, ISNULL(CAST(FORMAT(Razduženo, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Razduženo, ISNULL(Razdužio, '-') AS Razdužio FROM Reklamacije where Kupac like @Kupac + '%'";
-            SqlCommand dohvatipodatke = new SqlCommand(OsvjeziComanda, konb);
+            string OsvjeziKomanda = "SELECT CM, RB, Kupac, Telefon, BarCode, NazivMat, Račun, Opis, FORMAT(Reklamirano, 'dd-MM-yyyy HH:mm:ss') AS Reklamirano, Operater, ISNULL(CAST(FORMAT(Riješeno, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Riješeno, ISNULL(Riješio, '-') AS Riješio, ISNULL(Napomena, '') AS Napomena, ISNULL(CAST(FORMAT(Razduženo, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Razduženo, ISNULL(Razdužio, '-') AS Razdužio FROM Reklamacije where Kupac like @Kupac + '%'";
+            SqlCommand dohvatipodatke = new SqlCommand(OsvjeziKomanda, konb);
             dohvatipodatke.Parameters.AddWithValue("@Kupac", this.tbFilterImeKupca.Text);
             try {
                 // The table is cleared first because Fill adds to existing rows. Without it, each
@@ -279,18 +279,18 @@ namespace BrareRex {
             string putanja = "ReklamacijskiList.pdf";
             // The sheet number is CM-RB-Račun. For example, CM 12, RB 345 and Račun 000123456 give
             // "12-345-000123456". The confirmation in btnPrintajList_Click builds the same string.
-            string rb = this.dgvSpisak.CurrentRow.Cells[0].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[1].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[6].Value.ToString();            
-            string BRojRac = this.dgvSpisak.CurrentRow.Cells[6].Value.ToString();
-            string Rekl_DvrijemeProjema = this.dgvSpisak.CurrentRow.Cells[8].Value.ToString();
+            string brojLista = this.dgvSpisak.CurrentRow.Cells[0].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[1].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[6].Value.ToString();            
+            string BrojRac = this.dgvSpisak.CurrentRow.Cells[6].Value.ToString();
+            string Rekl_DvrijemePrijema = this.dgvSpisak.CurrentRow.Cells[8].Value.ToString();
             string Rekl_Operater = this.dgvSpisak.CurrentRow.Cells[9].Value.ToString();
-            string Rekl_DVrPovrat = this.dgvSpisak.CurrentRow.Cells[10].Value.ToString();
+            string Rekl_DVrRijesenja = this.dgvSpisak.CurrentRow.Cells[10].Value.ToString();
             string Rekl_oper_rij = this.dgvSpisak.CurrentRow.Cells[11].Value.ToString();
-            string RekOstatak_DvrDesp = this.dgvSpisak.CurrentRow.Cells[13].Value.ToString();
-            string Rekla_oper_des = this.dgvSpisak.CurrentRow.Cells[14].Value.ToString();
+            string Rekl_DVrRazduzenja = this.dgvSpisak.CurrentRow.Cells[13].Value.ToString();
+            string Rekl_oper_razd = this.dgvSpisak.CurrentRow.Cells[14].Value.ToString();
             string Kupac_potpis = this.dgvSpisak.CurrentRow.Cells[2].Value.ToString();
-            string Koupac_telef = this.dgvSpisak.CurrentRow.Cells[3].Value.ToString();
+            string Kupac_telef = this.dgvSpisak.CurrentRow.Cells[3].Value.ToString();
             string Rekl_opis = this.dgvSpisak.CurrentRow.Cells[7].Value.ToString();
-            string Rekl_opis_2 = this.dgvSpisak.CurrentRow.Cells[12].Value.ToString();
+            string Rekl_napomena = this.dgvSpisak.CurrentRow.Cells[12].Value.ToString();
             Document doc = new Document(PageSize.A4, 30f, 30f, 30f, 30f);
             // The file is created in the current working directory and FileMode.Create overwrites
             // the previous sheet on every print. If the old file is still held open by a viewer,
@@ -327,7 +327,7 @@ namespace BrareRex {
                 ZaglavljeTabela.SpacingBefore = 2f;
                 ZaglavljeTabela.SpacingAfter = 2f;
 
-                PdfPCell ZaglavljeTabela_Cel = new PdfPCell(new Phrase("\"Primjer Trgovina\" d.o.o." + Environment.NewLine + " Predato u: " + ImeKomercijale + Environment.NewLine + " Reklamacijski list: " + rb + Environment.NewLine + " Broj CM računa: " + BRojRac.ToString() + Environment.NewLine + " Štampano: " + DateTime.Now.ToString("dddd, dd.MM.yyyy") + ".godine" + Environment.NewLine + " Operater: " + this.Operater + Environment.NewLine + " Kupac: " + Kupac_potpis + Environment.NewLine + " Telefon: " + Koupac_telef + Environment.NewLine + " ", fontn5));
+                PdfPCell ZaglavljeTabela_Cel = new PdfPCell(new Phrase("\"Primjer Trgovina\" d.o.o." + Environment.NewLine + " Predato u: " + ImeKomercijale + Environment.NewLine + " Reklamacijski list: " + brojLista + Environment.NewLine + " Broj CM računa: " + BrojRac.ToString() + Environment.NewLine + " Štampano: " + DateTime.Now.ToString("dddd, dd.MM.yyyy") + ".godine" + Environment.NewLine + " Operater: " + this.Operater + Environment.NewLine + " Kupac: " + Kupac_potpis + Environment.NewLine + " Telefon: " + Kupac_telef + Environment.NewLine + " ", fontn5));
                 ZaglavljeTabela_Cel.HorizontalAlignment = 0;
                 // Alignment codes follow iTextSharp Element: 0 is left, 1 is center, 2 is right,
                 // and 5 is vertical middle.
@@ -339,7 +339,7 @@ namespace BrareRex {
                 ZaglavljeTabela_Cel.BorderWidthRight = 2f;
                 ZaglavljeTabela.AddCell(ZaglavljeTabela_Cel);
 
-                PdfPCell naslov = new PdfPCell(new Phrase("Reklamacijski list br: " + rb + " uz CM račun br: " + BRojRac, fontb4));
+                PdfPCell naslov = new PdfPCell(new Phrase("Reklamacijski list br: " + brojLista + " uz CM račun br: " + BrojRac, fontb4));
                 naslov.HorizontalAlignment = 1; 
                 naslov.VerticalAlignment = 5;
                 naslov.FixedHeight = 55;
@@ -358,10 +358,10 @@ namespace BrareRex {
             // given to SetWidths below. Otherwise SetWidths throws. SRB is the constant 1 because
             // each sheet covers a single complaint.
             SqlCommand tabelaPRVADohvatanje = new SqlCommand("declare @BP int set @BP = 1 declare @RB int set @RB = " + this.dgvSpisak.CurrentRow.Cells[1].Value.ToString() + " declare @CM int set @CM = " + this.dgvSpisak.CurrentRow.Cells[0].Value.ToString() + " SELECT 1 as SRB, BarCode, NazivMat AS[Naziv artikla], FORMAT(Reklamirano, 'dd-MM-yyyy HH:mm:ss') AS Reklamirano, ISNULL(CAST(FORMAT(Riješeno, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Riješeno, ISNULL(CAST(FORMAT(Razduženo, 'dd-MM-yyyy HH:mm:ss') AS nvarchar(MAX)), 'ne') AS Razduženo FROM Reklamacije where BrojPoduzeca = @BP AND CM = @CM AND RB = @RB", konb);
-            SqlDataAdapter tttttttttttestadapter = new SqlDataAdapter(tabelaPRVADohvatanje);
+            SqlDataAdapter tabelaPRVAAdapter = new SqlDataAdapter(tabelaPRVADohvatanje);
             DataTable tabelaPRVA = new DataTable();
             try {
-                tttttttttttestadapter.Fill(tabelaPRVA);
+                tabelaPRVAAdapter.Fill(tabelaPRVA);
             } catch (Exception rezultat) {
                 MessageBox.Show("Greška SQL pri Generiranju stavki za tabelu:" + Environment.NewLine + rezultat.Message, "Greška!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -373,8 +373,8 @@ namespace BrareRex {
                 tablica.LockedWidth = true;
                 // These widths are relative. They sum to 436 and are scaled up to the locked 525,
                 // so the 160 for the item name becomes about 193 points.
-                float[] wwwWidths = new float[6] { 24f, 54f, 160f, 66f, 66f, 66f };
-                tablica.SetWidths(wwwWidths);
+                float[] tablicaWidths = new float[6] { 24f, 54f, 160f, 66f, 66f, 66f };
+                tablica.SetWidths(tablicaWidths);
                 tablica.HorizontalAlignment = 0;
                 tablica.SpacingBefore = 2f;
                 tablica.SpacingAfter = 2f;
@@ -407,8 +407,8 @@ namespace BrareRex {
                 PdfPTable nalazi = new PdfPTable(3);
                 nalazi.TotalWidth = 525f;
                 nalazi.LockedWidth = true;
-                float[] ggWidths = new float[3] { 325f, 100f, 100f };
-                nalazi.SetWidths(ggWidths);
+                float[] nalaziWidths = new float[3] { 325f, 100f, 100f };
+                nalazi.SetWidths(nalaziWidths);
                 nalazi.HorizontalAlignment = 0;
                 nalazi.SpacingBefore = 2f;
                 nalazi.SpacingAfter = 2f;
@@ -420,15 +420,15 @@ namespace BrareRex {
                 spacer.BorderWidthRight = 0.0f;
                 nalazi.AddCell(spacer);
 
-                PdfPCell brojReda = new PdfPCell(new Phrase("Zaključeno s RB:", fontn6));
-                brojReda.HorizontalAlignment = 0;
-                brojReda.VerticalAlignment = 5;
-                brojReda.BackgroundColor = new iTextSharp.text.BaseColor(211, 211, 211);
-                brojReda.BorderWidthBottom = 0.1f;
-                brojReda.BorderWidthLeft = 0.0f;
-                brojReda.BorderWidthTop = 0.0f;
-                brojReda.BorderWidthRight = 0.0f;
-                nalazi.AddCell(brojReda);
+                PdfPCell brojRedaNaslov = new PdfPCell(new Phrase("Zaključeno s RB:", fontn6));
+                brojRedaNaslov.HorizontalAlignment = 0;
+                brojRedaNaslov.VerticalAlignment = 5;
+                brojRedaNaslov.BackgroundColor = new iTextSharp.text.BaseColor(211, 211, 211);
+                brojRedaNaslov.BorderWidthBottom = 0.1f;
+                brojRedaNaslov.BorderWidthLeft = 0.0f;
+                brojRedaNaslov.BorderWidthTop = 0.0f;
+                brojRedaNaslov.BorderWidthRight = 0.0f;
+                nalazi.AddCell(brojRedaNaslov);
 
                 PdfPCell BrojReda = new PdfPCell(new Phrase("1 (jedan).", fontn6));
                 BrojReda.HorizontalAlignment = 2;
@@ -446,17 +446,17 @@ namespace BrareRex {
                 doc.Add(new Paragraph(Environment.NewLine + "Opis reklamacije: " + Rekl_opis + Environment.NewLine, fontn5));
                 doc.Add(new Paragraph(Environment.NewLine + "Reklamirao: " + Kupac_potpis + " - potpis: ___________________" + Environment.NewLine, fontn5));
                 doc.Add(new Paragraph(Environment.NewLine + "Zaprimio reklamaciju: " + Rekl_Operater + " - potpis: ___________________" + Environment.NewLine, fontn5));
-                doc.Add(new Paragraph(Environment.NewLine + "Datum i vrijeme prijema reklamacije: " + Rekl_DvrijemeProjema + Environment.NewLine, fontn5));
+                doc.Add(new Paragraph(Environment.NewLine + "Datum i vrijeme prijema reklamacije: " + Rekl_DvrijemePrijema + Environment.NewLine, fontn5));
                 // The handling and return block is printed only when Razduženo holds a date, not
                 // when it holds "ne". A complaint that is resolved but not yet discharged
                 // therefore prints without it.
                 if (this.dgvSpisak.CurrentRow.Cells[13].Value.ToString() != "ne") {
                     doc.Add(new Paragraph(Environment.NewLine + "Razriješio reklamaciju: " + Rekl_oper_rij + Environment.NewLine, fontn5));
-                    doc.Add(new Paragraph(Environment.NewLine + "Datum i vrijeme razriješenja reklamacije: " + Rekl_DVrPovrat + Environment.NewLine, fontn5));
-                    doc.Add(new Paragraph(Environment.NewLine + "Napomena: " + Rekl_opis_2 + Environment.NewLine, fontn5));
-                    doc.Add(new Paragraph(Environment.NewLine + "Reklamaciju razdužio: " + Rekla_oper_des + " - potpis: ___________________" + Environment.NewLine, fontn5));
+                    doc.Add(new Paragraph(Environment.NewLine + "Datum i vrijeme razriješenja reklamacije: " + Rekl_DVrRijesenja + Environment.NewLine, fontn5));
+                    doc.Add(new Paragraph(Environment.NewLine + "Napomena: " + Rekl_napomena + Environment.NewLine, fontn5));
+                    doc.Add(new Paragraph(Environment.NewLine + "Reklamaciju razdužio: " + Rekl_oper_razd + " - potpis: ___________________" + Environment.NewLine, fontn5));
                     doc.Add(new Paragraph(Environment.NewLine + "Artikal razdužen u: " + predato_u + Environment.NewLine, fontn5));
-                    doc.Add(new Paragraph(Environment.NewLine + "Datum i vrijeme razduženja: " + RekOstatak_DvrDesp + Environment.NewLine, fontn5));
+                    doc.Add(new Paragraph(Environment.NewLine + "Datum i vrijeme razduženja: " + Rekl_DVrRazduzenja + Environment.NewLine, fontn5));
                     doc.Add(new Paragraph(Environment.NewLine + "Kupac primio artikal: " + Kupac_potpis + " - potpis: ___________________" + Environment.NewLine, fontn5));
                 }
 
