@@ -124,8 +124,7 @@ namespace BrareRex {
                 // warning instead of waiting on the SQL timeout. Send blocks the UI thread until
                 // it returns.
                 Ping myPing = new Ping();
-                String host = Server;
-                PingReply reply = myPing.Send(host);
+                PingReply reply = myPing.Send(Server);
                 if (reply.Status == IPStatus.Success) {
                     this.Osvjezi();
                 } else {
@@ -215,8 +214,7 @@ namespace BrareRex {
             if (this.tbOpisReklamacije.Text != "" && this.tbRacun.Text.Length >= 9) {
                 try {
                     Ping myPing = new Ping();
-                    String host = Server;
-                    PingReply reply = myPing.Send(host);
+                    PingReply reply = myPing.Send(Server);
                     if (reply.Status == IPStatus.Success) {
                         // CM and RB of the current row, together with BrojPoduzeca fixed at 1,
                         // select the single complaint to close. The note and operator go in as
@@ -296,23 +294,10 @@ namespace BrareRex {
             // the previous sheet on every print. If the old file is still held open by a viewer,
             // this throws before any try block runs.
             FileStream izlaz = new FileStream(".\\" + putanja, FileMode.Create);
-            PdfWriter writer = PdfWriter.GetInstance(doc, izlaz);
-            iTextSharp.text.Font fontn = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 20);
-            iTextSharp.text.Font fontb = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 20);
-            iTextSharp.text.Font fontn1 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 18);
-            iTextSharp.text.Font fontb1 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 18);
-            iTextSharp.text.Font fontn2 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 16);
-            iTextSharp.text.Font fontb2 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 16);
-            iTextSharp.text.Font fontn3 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 14);
-            iTextSharp.text.Font fontb3 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 14);
-            iTextSharp.text.Font fontn4 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 12);
+            PdfWriter.GetInstance(doc, izlaz);
             iTextSharp.text.Font fontb4 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 12);
             iTextSharp.text.Font fontn5 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 10);
-            iTextSharp.text.Font fontb5 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 10);
             iTextSharp.text.Font fontn6 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 8);
-            iTextSharp.text.Font fontb6 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 8);
-            iTextSharp.text.Font fontn7 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arial.ttf", BaseFont.IDENTITY_H, false), 4);
-            iTextSharp.text.Font fontb7 = new iTextSharp.text.Font(BaseFont.CreateFont(System.Environment.GetEnvironmentVariable("WINDIR") + @"\FONTS\arialbd.ttf", BaseFont.IDENTITY_H, false), 4);
             try {
                 doc.Open();                
 
@@ -327,7 +312,7 @@ namespace BrareRex {
                 ZaglavljeTabela.SpacingBefore = 2f;
                 ZaglavljeTabela.SpacingAfter = 2f;
 
-                PdfPCell ZaglavljeTabela_Cel = new PdfPCell(new Phrase("\"Primjer Trgovina\" d.o.o." + Environment.NewLine + " Predato u: " + ImeKomercijale + Environment.NewLine + " Reklamacijski list: " + brojLista + Environment.NewLine + " Broj CM računa: " + BrojRac.ToString() + Environment.NewLine + " Štampano: " + DateTime.Now.ToString("dddd, dd.MM.yyyy") + ".godine" + Environment.NewLine + " Operater: " + this.Operater + Environment.NewLine + " Kupac: " + Kupac_potpis + Environment.NewLine + " Telefon: " + Kupac_telef + Environment.NewLine + " ", fontn5));
+                PdfPCell ZaglavljeTabela_Cel = new PdfPCell(new Phrase("\"Primjer Trgovina\" d.o.o." + Environment.NewLine + " Predato u: " + ImeKomercijale + Environment.NewLine + " Reklamacijski list: " + brojLista + Environment.NewLine + " Broj CM računa: " + BrojRac + Environment.NewLine + " Štampano: " + DateTime.Now.ToString("dddd, dd.MM.yyyy") + ".godine" + Environment.NewLine + " Operater: " + this.Operater + Environment.NewLine + " Kupac: " + Kupac_potpis + Environment.NewLine + " Telefon: " + Kupac_telef + Environment.NewLine + " ", fontn5));
                 ZaglavljeTabela_Cel.HorizontalAlignment = 0;
                 // Alignment codes follow iTextSharp Element: 0 is left, 1 is center, 2 is right,
                 // and 5 is vertical middle.
@@ -512,8 +497,7 @@ namespace BrareRex {
                 DialogResult dr = MessageBox.Show("Želite li printati reklamacijski list broj: " + this.dgvSpisak.CurrentRow.Cells[0].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[1].Value.ToString() + "-" + this.dgvSpisak.CurrentRow.Cells[6].Value.ToString() + "?", "Pitanje?", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (dr == DialogResult.Yes) {
                     Ping myPing = new Ping();
-                    String host = Server;
-                    PingReply reply = myPing.Send(host);
+                    PingReply reply = myPing.Send(Server);
                     if (reply.Status == IPStatus.Success) {
                         this.Printaj();
                     } else {
