@@ -308,15 +308,13 @@ namespace BrareRex {
                 ZaglavljeTabela.LockedWidth = true;
                 float[] wTable = new float[1] { 525f };
                 ZaglavljeTabela.SetWidths(wTable);
-                ZaglavljeTabela.HorizontalAlignment = 0;
+                ZaglavljeTabela.HorizontalAlignment = Element.ALIGN_LEFT;
                 ZaglavljeTabela.SpacingBefore = 2f;
                 ZaglavljeTabela.SpacingAfter = 2f;
 
                 PdfPCell ZaglavljeTabela_Cel = new PdfPCell(new Phrase("\"Primjer Trgovina\" d.o.o." + Environment.NewLine + " Predato u: " + ImeKomercijale + Environment.NewLine + " Reklamacijski list: " + brojLista + Environment.NewLine + " Broj CM računa: " + BrojRac + Environment.NewLine + " Štampano: " + DateTime.Now.ToString("dddd, dd.MM.yyyy") + ".godine" + Environment.NewLine + " Operater: " + this.Operater + Environment.NewLine + " Kupac: " + Kupac_potpis + Environment.NewLine + " Telefon: " + Kupac_telef + Environment.NewLine + " ", fontn5));
-                ZaglavljeTabela_Cel.HorizontalAlignment = 0;
-                // Alignment codes follow iTextSharp Element: 0 is left, 1 is center, 2 is right,
-                // and 5 is vertical middle.
-                ZaglavljeTabela_Cel.VerticalAlignment = 5;
+                ZaglavljeTabela_Cel.HorizontalAlignment = Element.ALIGN_LEFT;
+                ZaglavljeTabela_Cel.VerticalAlignment = Element.ALIGN_MIDDLE;
                 ZaglavljeTabela_Cel.FixedHeight = 100;
                 ZaglavljeTabela_Cel.BorderWidthBottom = 2f;
                 ZaglavljeTabela_Cel.BorderWidthLeft = 0.1f;
@@ -325,8 +323,8 @@ namespace BrareRex {
                 ZaglavljeTabela.AddCell(ZaglavljeTabela_Cel);
 
                 PdfPCell naslov = new PdfPCell(new Phrase("Reklamacijski list br: " + brojLista + " uz CM račun br: " + BrojRac, fontb4));
-                naslov.HorizontalAlignment = 1; 
-                naslov.VerticalAlignment = 5;
+                naslov.HorizontalAlignment = Element.ALIGN_CENTER; 
+                naslov.VerticalAlignment = Element.ALIGN_MIDDLE;
                 naslov.FixedHeight = 55;
                 naslov.BorderWidthBottom = 0f;
                 naslov.BorderWidthLeft = 0f;
@@ -360,13 +358,13 @@ namespace BrareRex {
                 // so the 160 for the item name becomes about 193 points.
                 float[] tablicaWidths = new float[6] { 24f, 54f, 160f, 66f, 66f, 66f };
                 tablica.SetWidths(tablicaWidths);
-                tablica.HorizontalAlignment = 0;
+                tablica.HorizontalAlignment = Element.ALIGN_LEFT;
                 tablica.SpacingBefore = 2f;
                 tablica.SpacingAfter = 2f;
                 for (int i = 0; i < tabelaPRVA.Columns.Count; i++) {
                     PdfPCell cell = new PdfPCell(new Phrase(tabelaPRVA.Columns[i].ColumnName, fontn5));
-                    cell.HorizontalAlignment = 1;
-                    cell.VerticalAlignment = 5;
+                    cell.HorizontalAlignment = Element.ALIGN_CENTER;
+                    cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                     cell.BackgroundColor = new iTextSharp.text.BaseColor(211, 211, 211);
                     cell.Padding = 7;
                     tablica.AddCell(cell);
@@ -377,8 +375,8 @@ namespace BrareRex {
                         // The alignment depends on the column: SRB is right-aligned, BarCode and
                         // name are left-aligned, Reklamirano is centered, and the two status dates
                         // are right-aligned.
-                        cell.HorizontalAlignment = n == 0 ? 2 : n == 1 ? 0 : n == 2 ? 0 : n == 3 ? 1 : n == 4 ? 2 : n == 5 ? 2 : 1;
-                        cell.VerticalAlignment = 5;
+                        cell.HorizontalAlignment = n == 0 ? Element.ALIGN_RIGHT : n == 1 ? Element.ALIGN_LEFT : n == 2 ? Element.ALIGN_LEFT : n == 3 ? Element.ALIGN_CENTER : n == 4 ? Element.ALIGN_RIGHT : n == 5 ? Element.ALIGN_RIGHT : Element.ALIGN_CENTER;
+                        cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                         cell.BorderWidthLeft = 0.0f;
                         cell.BorderWidthRight = 0.0f;
                         cell.BorderWidthTop = 0.0f;
@@ -394,7 +392,7 @@ namespace BrareRex {
                 nalazi.LockedWidth = true;
                 float[] nalaziWidths = new float[3] { 325f, 100f, 100f };
                 nalazi.SetWidths(nalaziWidths);
-                nalazi.HorizontalAlignment = 0;
+                nalazi.HorizontalAlignment = Element.ALIGN_LEFT;
                 nalazi.SpacingBefore = 2f;
                 nalazi.SpacingAfter = 2f;
 
@@ -406,8 +404,8 @@ namespace BrareRex {
                 nalazi.AddCell(spacer);
 
                 PdfPCell brojRedaNaslov = new PdfPCell(new Phrase("Zaključeno s RB:", fontn6));
-                brojRedaNaslov.HorizontalAlignment = 0;
-                brojRedaNaslov.VerticalAlignment = 5;
+                brojRedaNaslov.HorizontalAlignment = Element.ALIGN_LEFT;
+                brojRedaNaslov.VerticalAlignment = Element.ALIGN_MIDDLE;
                 brojRedaNaslov.BackgroundColor = new iTextSharp.text.BaseColor(211, 211, 211);
                 brojRedaNaslov.BorderWidthBottom = 0.1f;
                 brojRedaNaslov.BorderWidthLeft = 0.0f;
@@ -416,8 +414,8 @@ namespace BrareRex {
                 nalazi.AddCell(brojRedaNaslov);
 
                 PdfPCell BrojReda = new PdfPCell(new Phrase("1 (jedan).", fontn6));
-                BrojReda.HorizontalAlignment = 2;
-                BrojReda.VerticalAlignment = 5;
+                BrojReda.HorizontalAlignment = Element.ALIGN_RIGHT;
+                BrojReda.VerticalAlignment = Element.ALIGN_MIDDLE;
                 BrojReda.BackgroundColor = new iTextSharp.text.BaseColor(211, 211, 211);
                 BrojReda.BorderWidthBottom = 0.1f;
                 BrojReda.BorderWidthLeft = 0.0f;
